@@ -471,3 +471,40 @@ namespace QRmakerProLib
         DspOn3mm = 2,
     }
 }
+namespace QRmakerProLib
+{
+    using System.Runtime.InteropServices;
+    
+    
+    /// Dispatch interface for the control's events; _DQRmakerProEvents_EventProvider finds its
+    /// connection point by this GUID.
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("26AEC824-A641-11D4-9673-00C04FCB6C59")]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _DQRmakerProEvents
+    {
+    }
+}
+namespace QRmakerProLib
+{
+    /// Event interface for _DQRmakerProEvents, served by _DQRmakerProEvents_EventProvider.
+    [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+    [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(_DQRmakerProEvents), typeof(_DQRmakerProEvents_EventProvider))]
+    public interface _DQRmakerProEvents_Event
+    {
+    }
+}
+namespace QRmakerProLib
+{
+    using System.Runtime.InteropServices;
+    
+    
+    /// Coclass interface QRmakerPro
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("26AEC823-A641-11D4-9673-00C04FCB6C59")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(QRmakerProClass))]
+    public interface QRmakerPro : _DQRmakerPro, _DQRmakerProEvents_Event
+    {
+    }
+}

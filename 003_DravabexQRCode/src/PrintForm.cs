@@ -576,7 +576,7 @@ namespace Dravabex.QRCode
 			else
 			{
 				axQRmakerPro.CellPitch	= DefaltCellPitch;
-				axQRmakerPro.EccLevel	= enumEccLevel.qmpECC_LevelM;					// M (15%)
+				axQRmakerPro.EccLevel	= enumEccLevel.M;					// M (15%)
 				axQRmakerPro.QuietZone	= 4;
 			}
 			axQRmakerPro.Refresh();

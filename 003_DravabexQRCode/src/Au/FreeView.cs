@@ -9,7 +9,7 @@ namespace Dravabex.QRCode.Au
 	/// <summary>
 	/// FreeView の概要の説明です。
 	/// </summary>
-	public class FreeView : Dravabex.QRCode.Au.ViewBase, Dravabex.QRCode.Au.IQRCodeView, IPersistFile
+	public class FreeView : Dravabex.QRCode.ViewBase, Dravabex.QRCode.IQRCodeView, IPersistFile
 	{
 		private Panel panelTop;
 		private Label labelInfomation;

@@ -9,7 +9,7 @@ namespace Dravabex.QRCode.DoCoMo
 	/// <summary>
 	/// FreeView の概要の説明です。
 	/// </summary>
-	public class FreeView : Dravabex.QRCode.DoCoMo.ViewBase, Dravabex.QRCode.DoCoMo.IQRCodeView, IPersistFile
+	public class FreeView : Dravabex.QRCode.ViewBase, Dravabex.QRCode.IQRCodeView, IPersistFile
 	{
 		private Label labelInfomation;
 		private System.Windows.Forms.Label labelFree;

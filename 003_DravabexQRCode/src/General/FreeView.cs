@@ -9,7 +9,7 @@ namespace Dravabex.QRCode.General
 	/// <summary>
 	/// FreeView の概要の説明です。
 	/// </summary>
-	public class FreeView : Dravabex.QRCode.General.ViewBase, Dravabex.QRCode.General.IQRCodeView, IPersistFile
+	public class FreeView : Dravabex.QRCode.ViewBase, Dravabex.QRCode.IQRCodeView, IPersistFile
 	{
 		private Panel panelTop;
 		private Label labelInfomation;
