@@ -46,7 +46,7 @@ namespace AxQRmakerProLib
 		public short CellUnit
 		{
 			get { return cellUnit; }
-			set { cellUnit = value == -1 ? (short)2540 : value; }
+			set { cellUnit = value; }
 		}
 
 		public short NumCell
@@ -69,12 +69,12 @@ namespace AxQRmakerProLib
 		/// </summary>
 		public float ImageWidth
 		{
-			get { return ((numCell + 2 * QuietZone) * CellPitch + CellAdjust) * 25.4f / cellUnit; }
+			get { return ((numCell + 2 * QuietZone) * CellPitch + CellAdjust) * 25.4f / (cellUnit == -1 ? 2540 : cellUnit); }
 		}
 
 		public float ImageHeight
 		{
-			get { return ((numRow + 2 * QuietZone) * CellPitch + CellAdjust) * 25.4f / cellUnit; }
+			get { return ((numRow + 2 * QuietZone) * CellPitch + CellAdjust) * 25.4f / (cellUnit == -1 ? 2540 : cellUnit); }
 		}
 
 		/// <summary>

@@ -266,5 +266,61 @@ namespace QRCode.Tests
 				File.Delete(file);
 			}
 		}
+
+		[Fact]
+		public void DoCoMoAddressSaveKeepsMarkupInTheVideoNumberAndLaodClearsAnEarlierBirthday()
+		{
+			string withBirthday = Path.GetTempFileName();
+			string without = Path.GetTempFileName();
+			try
+			{
+				using (Dravabex.QRCode.DoCoMo.PhoneView view = new Dravabex.QRCode.DoCoMo.PhoneView())
+				{
+					Ui.Get<TextBox>(view, "textBoxName").Text = "山田";
+					Ui.Get<TextBox>(view, "textBoxTelAv").Text = "03 <内線> & 4";
+					DateTimePicker birthday = Ui.Get<DateTimePicker>(view, "dateTimePickerBDay");
+					birthday.Checked = true;
+					birthday.Value = new DateTime(1980, 3, 15);
+					Assert.True(view.Save(withBirthday));
+					birthday.Checked = false;
+					Assert.True(view.Save(without));
+				}
+				using (Dravabex.QRCode.DoCoMo.PhoneView view = new Dravabex.QRCode.DoCoMo.PhoneView())
+				{
+					DateTimePicker birthday = Ui.Get<DateTimePicker>(view, "dateTimePickerBDay");
+					Assert.True(view.Laod(withBirthday));
+					Assert.Equal("03 <内線> & 4", Ui.Get<TextBox>(view, "textBoxTelAv").Text);
+					Assert.True(birthday.Checked);
+					Assert.Equal(new DateTime(1980, 3, 15), birthday.Value.Date);
+					Assert.True(view.Laod(without));
+					Assert.False(birthday.Checked);
+				}
+			}
+			finally
+			{
+				File.Delete(withBirthday);
+				File.Delete(without);
+			}
+		}
+
+		[Fact]
+		public void SaveToAPathThatCannotBeWrittenSaysSoAndReturnsFalse()
+		{
+			string file = Path.GetTempFileName();
+			try
+			{
+				using (Dravabex.QRCode.Au.PhoneView view = new Dravabex.QRCode.Au.PhoneView())
+				{
+					bool saved = true;
+					List<string> said = Ui.Dialogs(() => saved = view.Save(Path.Combine(file, "entry.xml")), Ui.Answer(DialogResult.OK));
+					Assert.Equal(new string[] { "Saving data error!!" }, said);
+					Assert.False(saved);
+				}
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
 	}
 }

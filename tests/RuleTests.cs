@@ -1,11 +1,16 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using Dravabex.Misc;
 using Xunit;
 
 namespace QRCode.Tests
 {
 	/// <summary>
-	/// The rules the saved entries rest on: the time stamp's vFormat.
+	/// The rules the saved entries rest on: the time stamp's vFormat; and the views' layout on
+	/// Vista and later.
 	/// </summary>
 	public class RuleTests
 	{
@@ -49,6 +54,28 @@ namespace QRCode.Tests
 			Assert.EndsWith("Z", utc);
 			Assert.Equal(now, DateTimeHelper.ParseVFormatDateTime(local));
 			Assert.Equal(now, DateTimeHelper.ParseVFormatDateTime(utc));
+		}
+
+		[Fact]
+		public void InsertPanelKeepsTheTextBoxsPlaceAmongDockedSiblings()
+		{
+			using (Panel parent = new Panel())
+			{
+				parent.Size = new Size(200, 200);
+				TextBox box = new TextBox();
+				box.Multiline = true;
+				box.ScrollBars = ScrollBars.Vertical;
+				box.Dock = DockStyle.Fill;
+				Label top = new Label();
+				top.Dock = DockStyle.Top;
+				top.Height = 50;
+				parent.Controls.Add(box);
+				parent.Controls.Add(top);
+				Assert.Equal(new Rectangle(0, 50, 200, 150), box.Bounds);
+				typeof(WinFormHelper).GetMethod("InsertPanel", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new List<Control>(new Control[] { box, top }) });
+				Assert.Same(parent, box.Parent.Parent);
+				Assert.Equal(new Rectangle(0, 50, 200, 150), box.Parent.Bounds);
+			}
 		}
 	}
 }

@@ -704,6 +704,10 @@ namespace Dravabex.QRCode
 			rect.Y		+= FontHeight;
 			rectangle.Y	+= FontHeight;
 
+			font.Dispose();
+			brush.Dispose();
+			stringFormat.Dispose();
+
 			// The whole summary is drawn on one page.
 			e.HasMorePages = false;
 		}
@@ -715,9 +719,9 @@ namespace Dravabex.QRCode
 		private SizeF InternalCellSize()
 		{
 			SizeF size = new SizeF();
-			// QRmakerPro の単位系が不明なため直値計算で算出
-			size.Width	= (float)((axQRmakerPro.CellPitch * axQRmakerPro.NumCell + axQRmakerPro.CellAdjust) * 25.4) / axQRmakerPro.CellUnit; 
-			size.Height	= (float)((axQRmakerPro.CellPitch * axQRmakerPro.NumRow  + axQRmakerPro.CellAdjust) * 25.4) / axQRmakerPro.CellUnit;
+			// QRmakerPro の単位系が不明なため直値計算で算出（セルピッチは 0.01mm 単位）
+			size.Width	= (float)(axQRmakerPro.CellPitch * axQRmakerPro.NumCell + axQRmakerPro.CellAdjust) / 100; 
+			size.Height	= (float)(axQRmakerPro.CellPitch * axQRmakerPro.NumRow  + axQRmakerPro.CellAdjust) / 100;
 			return size;
 		}
 	}

@@ -129,14 +129,14 @@ namespace Dravabex.QRCode.Au
 		}
 
 		/// <summary>
-		/// Only XmlException is caught; I/O errors such as a locked or read-only path reach the
-		/// caller.
+		/// Any error, such as a locked or read-only path, returns false.
 		/// </summary>
 		public bool Save(string fileName)
 		{
+			XmlTextWriter xmlWriter = null;
 			try
 			{
-				XmlTextWriter xmlWriter = new XmlTextWriter(fileName, System.Text.Encoding.UTF8);
+				xmlWriter = new XmlTextWriter(fileName, System.Text.Encoding.UTF8);
 				xmlWriter.Formatting = Formatting.Indented;
 
 				xmlWriter.WriteStartDocument();
@@ -153,12 +153,17 @@ namespace Dravabex.QRCode.Au
 				xmlWriter.WriteEndElement();
 
 				xmlWriter.WriteEndDocument();
-
-				xmlWriter.Close();
 			}
-			catch (XmlException)
+			catch (Exception)
 			{
 				return false;
+			}
+			finally
+			{
+				if (xmlWriter != null)
+				{
+					xmlWriter.Close();
+				}
 			}
 
 			return true;

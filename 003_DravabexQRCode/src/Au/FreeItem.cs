@@ -118,9 +118,10 @@ namespace Dravabex.QRCode.Au
 		/// </summary>
 		public bool Save( string fileName )
 		{
+			XmlTextWriter xmlWriter = null;
 			try
 			{
-				XmlTextWriter xmlWriter = new XmlTextWriter( fileName, Encoding.UTF8 ) ;
+				xmlWriter = new XmlTextWriter( fileName, Encoding.UTF8 ) ;
 				xmlWriter.Formatting = Formatting.Indented ;
 
 				xmlWriter.WriteStartDocument() ;
@@ -135,11 +136,17 @@ namespace Dravabex.QRCode.Au
 
 				xmlWriter.WriteEndElement() ;
 				xmlWriter.WriteEndDocument() ;
-				xmlWriter.Close() ;
 			}
-			catch( XmlException )
+			catch( Exception )
 			{
 				return false ;
+			}
+			finally
+			{
+				if( xmlWriter != null )
+				{
+					xmlWriter.Close() ;
+				}
 			}
 			return true ;
 		}

@@ -291,9 +291,10 @@ namespace Dravabex.QRCode.Au
 		/// <param name="fileName"></param>
 		public bool Save(string fileName)
 		{
+			XmlTextWriter xmlTextWriter = null;
 			try
 			{
-				XmlTextWriter xmlTextWriter =
+				xmlTextWriter =
 					new XmlTextWriter(fileName, Encoding.UTF8);
 				//書式付き
 				xmlTextWriter.Formatting = Formatting.Indented;
@@ -322,13 +323,17 @@ namespace Dravabex.QRCode.Au
 				//閉じて閉じて
 				xmlTextWriter.WriteEndElement();
 				xmlTextWriter.WriteEndDocument();
-				// The writer is closed only on success. If an exception is thrown before this
-				// point, the file handle stays open.
-				xmlTextWriter.Close();
 			}
-			catch(XmlException)
+			catch(Exception)
 			{
 				return false;
+			}
+			finally
+			{
+				if (xmlTextWriter != null)
+				{
+					xmlTextWriter.Close();
+				}
 			}
 
 			return true;

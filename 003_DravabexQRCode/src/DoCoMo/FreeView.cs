@@ -221,8 +221,7 @@ namespace Dravabex.QRCode.DoCoMo
 			FreeItem item = (FreeItem)this.GetQRCodeItem();
 			if (item.Save(fileName) == false)
 			{
-				// Only a false return from the item reaches this message; exceptions other than
-				// XmlException from the writer propagate to the caller.
+				// Any error in the item's save returns false and reaches this message.
 				MessageBox.Show("Saving data error!!", "ERROR",
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Error);

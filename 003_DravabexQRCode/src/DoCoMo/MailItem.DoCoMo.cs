@@ -143,9 +143,10 @@ namespace Dravabex.QRCode.DoCoMo
 		/// </summary>
 		public bool Save(string fileName)
 		{
+			XmlTextWriter xmlWriter = null;
 			try
 			{
-				XmlTextWriter xmlWriter = new XmlTextWriter(fileName, System.Text.Encoding.UTF8);
+				xmlWriter = new XmlTextWriter(fileName, System.Text.Encoding.UTF8);
 				xmlWriter.Formatting = Formatting.Indented;
 
 				xmlWriter.WriteStartDocument();
@@ -169,12 +170,17 @@ namespace Dravabex.QRCode.DoCoMo
 				xmlWriter.WriteEndElement();
 
 				xmlWriter.WriteEndDocument();
-
-				xmlWriter.Close();
 			}
-			catch (XmlException)
+			catch (Exception)
 			{
 				return false;
+			}
+			finally
+			{
+				if (xmlWriter != null)
+				{
+					xmlWriter.Close();
+				}
 			}
 
 			return true;

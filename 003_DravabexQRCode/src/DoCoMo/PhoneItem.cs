@@ -339,15 +339,16 @@ namespace Dravabex.QRCode.DoCoMo
 		}
 
 		/// <summary>
-		/// The timestamp written is the current time, not the Date property. Only XmlException is
-		/// turned into false.
+		/// The timestamp written is the current time, not the Date property. Any error returns
+		/// false.
 		/// </summary>
 		public bool Save(string fileName)
 		{
+			XmlTextWriter writer = null;
 			// XMLファイルへ保存する。
 			try
 			{
-				XmlTextWriter writer = new XmlTextWriter (fileName, System.Text.Encoding.UTF8);
+				writer = new XmlTextWriter (fileName, System.Text.Encoding.UTF8);
 
 				writer.Formatting = Formatting.Indented;
 
@@ -365,7 +366,7 @@ namespace Dravabex.QRCode.DoCoMo
 					writer.WriteElementString ("TEL", this.Tel);
 					writer.WriteStartElement("TEL");
 						writer.WriteAttributeString ("type", "VIDEO");
-						writer.WriteRaw (this.TelAv);
+						writer.WriteString (this.TelAv);
 					writer.WriteEndElement();
 					writer.WriteElementString ("EMAIL", this.EMail);
 					writer.WriteElementString ("ADR", this.Adr);
@@ -376,12 +377,17 @@ namespace Dravabex.QRCode.DoCoMo
 				writer.WriteEndElement();
 
 				writer.WriteEndDocument();
-
-				writer.Close();
 			}
-			catch (XmlException)
+			catch (Exception)
 			{
 				return false;
+			}
+			finally
+			{
+				if (writer != null)
+				{
+					writer.Close();
+				}
 			}
 
 			return true;

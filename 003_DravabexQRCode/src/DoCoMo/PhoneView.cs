@@ -444,7 +444,7 @@ namespace Dravabex.QRCode.DoCoMo
 
 		/// <summary>
 		/// Fills the fields only when the item loaded. A birthday that is not exactly eight
-		/// characters leaves the picker as it was, unchecked or holding an earlier value. Non-digit
+		/// characters leaves the picker unchecked. Non-digit
 		/// text or an invalid date such as 20230230 throws from Convert or from the DateTime
 		/// constructor.
 		/// </summary>
@@ -466,6 +466,10 @@ namespace Dravabex.QRCode.DoCoMo
 					int month = Convert.ToInt16(item.BDay.Substring(4, 2));
 					int day = Convert.ToInt16(item.BDay.Substring(6, 2));
 					dateTimePickerBDay.Value = new DateTime(year, month, day);
+				}
+				else
+				{
+					dateTimePickerBDay.Checked = false;
 				}
 				textBoxNickName.Text = item.NickName;
 				textBoxUrl.Text = item.Url;

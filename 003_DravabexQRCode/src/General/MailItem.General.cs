@@ -144,9 +144,10 @@ namespace Dravabex.QRCode.General
 
 		public bool Save(string fileName)
 		{
+			XmlTextWriter xmlWriter = null;
 			try
 			{
-				XmlTextWriter xmlWriter = new XmlTextWriter(fileName, System.Text.Encoding.UTF8);
+				xmlWriter = new XmlTextWriter(fileName, System.Text.Encoding.UTF8);
 				xmlWriter.Formatting = Formatting.Indented;
 
 				xmlWriter.WriteStartDocument();
@@ -170,12 +171,17 @@ namespace Dravabex.QRCode.General
 				xmlWriter.WriteEndElement();
 
 				xmlWriter.WriteEndDocument();
-
-				xmlWriter.Close();
 			}
-			catch (XmlException)
+			catch (Exception)
 			{
 				return false;
+			}
+			finally
+			{
+				if (xmlWriter != null)
+				{
+					xmlWriter.Close();
+				}
 			}
 
 			return true;

@@ -204,10 +204,10 @@ namespace Dravabex.QRCode.General
 		/// </summary>
 		public bool Save(string fileName)
 		{
+			XmlTextWriter xmlWriter = null;
 			try
 			{
-				// Only XmlException is caught; file-system errors reach the caller.
-				XmlTextWriter xmlWriter = new XmlTextWriter(fileName, System.Text.Encoding.UTF8);
+				xmlWriter = new XmlTextWriter(fileName, System.Text.Encoding.UTF8);
 				xmlWriter.Formatting = Formatting.Indented;
 
 				xmlWriter.WriteStartDocument();
@@ -229,12 +229,17 @@ namespace Dravabex.QRCode.General
 				xmlWriter.WriteEndElement();
 
 				xmlWriter.WriteEndDocument();
-
-				xmlWriter.Close();
 			}
-			catch (XmlException)
+			catch (Exception)
 			{
 				return false;
+			}
+			finally
+			{
+				if (xmlWriter != null)
+				{
+					xmlWriter.Close();
+				}
 			}
 
 			return true;

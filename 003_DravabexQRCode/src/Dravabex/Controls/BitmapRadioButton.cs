@@ -49,6 +49,7 @@ namespace Dravabex.Controls
                 {
                     components.Dispose();
                 }
+                bitmapSelect.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -189,10 +190,11 @@ namespace Dravabex.Controls
             }
 
             ia.SetColorMatrices(cm, cmDefault);
+            SolidBrush brush = new SolidBrush(foreColor);
 
-            // The whole selection bitmap is stretched to fit the clip rectangle.
+            // The whole selection bitmap is stretched to fit the control.
             if(this.Checked)
-                pea.Graphics.DrawImage(this.bitmapSelect, pea.ClipRectangle, 0, 0, this.bitmapSelect.Width, this.bitmapSelect.Height, unit, ia);
+                pea.Graphics.DrawImage(this.bitmapSelect, this.ClientRectangle, 0, 0, this.bitmapSelect.Width, this.bitmapSelect.Height, unit, ia);
 			if(this.Image != null)
 			{
 				int		x=0,y=0;
@@ -213,10 +215,12 @@ namespace Dravabex.Controls
 				Rectangle	rt = new Rectangle(x, y, this.Image.Width, this.Image.Height);
 				pea.Graphics.DrawImage(this.Image, rt, 0, 0, this.Image.Width, this.Image.Height, unit, ia);
 				if(this.Text!=String.Empty)
-					pea.Graphics.DrawString(this.Text, this.Font, new SolidBrush(foreColor), this.Image.Width+x+4, this.Height/2 - this.Font.GetHeight(pea.Graphics)/2);
+					pea.Graphics.DrawString(this.Text, this.Font, brush, this.Image.Width+x+4, this.Height/2 - this.Font.GetHeight(pea.Graphics)/2);
 			}
 			else
-				pea.Graphics.DrawString(this.Text, this.Font, new SolidBrush(foreColor), 0, this.Height/2 - this.Font.GetHeight(pea.Graphics)/2);
+				pea.Graphics.DrawString(this.Text, this.Font, brush, 0, this.Height/2 - this.Font.GetHeight(pea.Graphics)/2);
+            brush.Dispose();
+            ia.Dispose();
             return;
         }
     }	

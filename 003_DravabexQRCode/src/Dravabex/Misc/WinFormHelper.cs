@@ -133,6 +133,8 @@ namespace Dravabex.Misc
 						ctrlPanel.BackColor = SystemColors.Control;
 						// TextBox の親に Panel を追加する。
 						ctrlTextBox.Parent.Controls.Add(ctrlPanel);
+						// TextBox と同じ重なり順に置き、Dock の配置順を保つ。
+						ctrlTextBox.Parent.Controls.SetChildIndex(ctrlPanel, ctrlTextBox.Parent.Controls.GetChildIndex(ctrlTextBox));
 
 						ctrlTextBox.Dock = DockStyle.Fill;
 						// もとの TextBox を新規に作った Panel の直下に配置
