@@ -395,7 +395,7 @@ namespace Dravabex.QRCode
 
 		private void buttonClear_Click(object sender, System.EventArgs e)
 		{
-			IQRCodeView view = (IQRCodeView)(object)currentView;
+			IQRCodeView view = (IQRCodeView)currentView;
 			if( view == null ) return;
 			DialogResult result = MessageBox.Show( "入力した内容をクリアしてよろしいですか？", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question );
 			if( result == DialogResult.Yes )
@@ -417,7 +417,7 @@ namespace Dravabex.QRCode
 		{
 			if( ! ( currentView is IQRCodeView ) )
 				return;
-			IQRCodeView view = (IQRCodeView)(object)currentView;
+			IQRCodeView view = (IQRCodeView)currentView;
 			if( view == null ) return;
 			if( ! view.IsValid() ) return;
 			string strData = string.Empty;
