@@ -309,13 +309,18 @@ namespace QRCode.Tests
 			string file = Path.GetTempFileName();
 			try
 			{
-				using (Dravabex.QRCode.Au.PhoneView view = new Dravabex.QRCode.Au.PhoneView())
+				Dravabex.QRCode.Au.PhoneView phoneView = new Dravabex.QRCode.Au.PhoneView();
+				Dravabex.QRCode.General.BookmarkView bookmarkView = new Dravabex.QRCode.General.BookmarkView();
+				Func<string, bool>[] saves = { phoneView.Save, bookmarkView.Save };
+				foreach (Func<string, bool> save in saves)
 				{
 					bool saved = true;
-					List<string> said = Ui.Dialogs(() => saved = view.Save(Path.Combine(file, "entry.xml")), Ui.Answer(DialogResult.OK));
+					List<string> said = Ui.Dialogs(() => saved = save(Path.Combine(file, "entry.xml")), Ui.Answer(DialogResult.OK));
 					Assert.Equal(new string[] { "Saving data error!!" }, said);
 					Assert.False(saved);
 				}
+				phoneView.Dispose();
+				bookmarkView.Dispose();
 			}
 			finally
 			{
